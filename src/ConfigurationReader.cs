@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Security.Cryptography;
 
 namespace Jalriren.Utility
@@ -57,7 +58,7 @@ namespace Jalriren.Utility
         
         public static string SiteAddress
         {
-        	get {return "https://games.example/";} 
+        	get {return ConfigurationManager.AppSettings["SiteAddress"] ?? "https://games.example/";} 
         }
         
         /// <summary>
