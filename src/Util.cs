@@ -225,13 +225,22 @@ namespace Jalriren.Utility
             return value == null ? String.Empty : Uri.EscapeDataString(value);
         }
 
-        private static Status GetSomethingUnauthenticated(string uri)
+        private static Status GetSomethingUnauthenticated(string uri, Login login = null)
         {
             Status objResult = new Status();
 
             try
             {
                 HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(uri);
+                if (login != null)
+                {
+                    objRequest.ContentType = "text/json";
+                    objRequest.Method = "POST";
+                    using (StreamWriter streamWriter = new StreamWriter(objRequest.GetRequestStream()))
+                    {
+                        streamWriter.Write(new JavaScriptSerializer().Serialize(login));
+                    }
+                }
                 using (HttpWebResponse objResponse = (HttpWebResponse)objRequest.GetResponse())
                 {
                     using (StreamReader objReader = new StreamReader(objResponse.GetResponseStream()))
@@ -252,9 +261,9 @@ namespace Jalriren.Utility
 
         public static Status LoginUser(string username, string password, string key)
         {
-            String uri = ConfigurationReader.ServiceAddress + "device/login/?username=" + EscapeQuery(username) + "&pass=" + EscapeQuery(password) + "&key=" + EscapeQuery(key);
+            String uri = ConfigurationReader.ServiceAddress + "device/login";
             
-            return GetSomethingUnauthenticated(uri);
+            return GetSomethingUnauthenticated(uri, new Login { username = username, password = password, key = key });
         }
 
         public static Status LoginUserPost(string username, string password)
@@ -346,9 +355,15 @@ namespace Jalriren.Utility
 
             try
             {
-                String uri = ConfigurationReader.ServiceAddress + "web/login/?username=" + EscapeQuery(username) + "&pass=" + EscapeQuery(password);
+                String uri = ConfigurationReader.ServiceAddress + "web/login";
 
                 HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(uri);
+                objRequest.ContentType = "text/json";
+                objRequest.Method = "POST";
+                using (StreamWriter streamWriter = new StreamWriter(objRequest.GetRequestStream()))
+                {
+                    streamWriter.Write(new JavaScriptSerializer().Serialize(new Login { username = username, password = password }));
+                }
                 using (HttpWebResponse objResponse = (HttpWebResponse)objRequest.GetResponse())
                 {
                     using (StreamReader objReader = new StreamReader(objResponse.GetResponseStream()))

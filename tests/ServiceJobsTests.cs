@@ -175,7 +175,7 @@ namespace Jalriren.Utility.Tests
             User user = SignIn();
 
             string customer = Util.GetSomethingString("/customer/" + user.IDDevice, user, "device", true);
-            string login = Util.GetSomethingString("/login/?username=ana&pass=ana-pass", null, "web", false);
+            string login = Util.GetSomethingString("/loginunknown/?username=raw-guest&key=" + Uri.EscapeDataString(Util.Encrypt("0000CAFE")), null, "device", false);
 
             Assert.Contains("\"UserName\":\"carla\"", customer);
             Assert.StartsWith("{\"ID\":1,", login);

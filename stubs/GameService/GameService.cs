@@ -155,13 +155,13 @@ namespace Jalriren.Utility.Stubs
         }
 
         /// <summary>
-        /// A login comes as a query (GET) or as a Login's JSON (POST).
+        /// A login comes as a Login's JSON (POST), or as a query (GET) that carries no password.
         /// </summary>
         private Login ReadLogin(string method, NameValueCollection query, string body)
         {
             if (method == "POST")
                 return _Json.Deserialize<Login>(body);
-            return new Login { username = query["username"], password = query["pass"], key = query["key"] };
+            return new Login { username = query["username"], key = query["key"] };
         }
 
         /// <summary>
