@@ -271,8 +271,7 @@ namespace Jalriren.Utility
             Login login = new Login{username=username, password=password, key = Encrypt(GetUDID())};
             JavaScriptSerializer json = new JavaScriptSerializer();
 
-            string var_json_data = String.Empty;
-            var_json_data = json.Serialize(login);
+            string var_json_data = json.Serialize(login);
             
 
             Status objResult = new Status();
@@ -316,8 +315,7 @@ namespace Jalriren.Utility
             Login login = new Login { username = username, key = Encrypt(GetUDID()) };
             JavaScriptSerializer json = new JavaScriptSerializer();
 
-            string var_json_data = String.Empty;
-            var_json_data = json.Serialize(login);
+            string var_json_data = json.Serialize(login);
             
 
             Status objResult = new Status();
@@ -506,8 +504,7 @@ namespace Jalriren.Utility
                     using (StreamReader objReader = new StreamReader(objResponse.GetResponseStream()))
                     {
                         JavaScriptSerializer sr = new JavaScriptSerializer();
-                        string result = objReader.ReadToEnd();
-                        objResult = sr.Deserialize<Status>(result);
+                        objResult = sr.Deserialize<Status>(objReader.ReadToEnd());
                     }
                 }
                 return objResult;
@@ -714,8 +711,7 @@ namespace Jalriren.Utility
                     using (StreamReader objReader = new StreamReader(objResponse.GetResponseStream()))
                     {
                         JavaScriptSerializer sr = new JavaScriptSerializer();
-                        string var_json_data = objReader.ReadToEnd();
-                        Status objResult = sr.Deserialize<Status>(var_json_data);
+                        Status objResult = sr.Deserialize<Status>(objReader.ReadToEnd());
 
                         if (objResult.ID == (int)StatusCode.Success)
                         {
@@ -755,9 +751,7 @@ namespace Jalriren.Utility
         {
             byte[] toEncodeAsBytes
                   = System.Text.Encoding.Unicode.GetBytes(toEncode);
-            string returnValue
-                  = System.Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
 
         public static string Decrypt(string data)
@@ -775,9 +769,7 @@ namespace Jalriren.Utility
         {
             byte[] encodedDataAsBytes
                 = System.Convert.FromBase64String(encodedData);
-            string returnValue =
-               System.Text.Encoding.Unicode.GetString(encodedDataAsBytes);
-            return returnValue;
+            return System.Text.Encoding.Unicode.GetString(encodedDataAsBytes);
         }
 
         public static string EncryptLicensed(string data)
