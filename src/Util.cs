@@ -253,7 +253,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -297,7 +297,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -341,7 +341,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -374,7 +374,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -402,7 +402,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -511,7 +511,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -547,7 +547,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -576,7 +576,7 @@ namespace Jalriren.Utility
             }
             catch (Exception ex)
             {
-                objResult.ID = 0;
+                objResult.ID = (int)StatusCode.Error;
                 objResult.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -611,7 +611,7 @@ namespace Jalriren.Utility
             {
                 objResult.Status = new Status();
 
-                objResult.Status.ID = 0;
+                objResult.Status.ID = (int)StatusCode.Error;
                 objResult.Status.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -659,7 +659,7 @@ namespace Jalriren.Utility
             {
                 objResult.Status = new Status();
 
-                objResult.Status.ID = 0;
+                objResult.Status.ID = (int)StatusCode.Error;
                 objResult.Status.Description = "Error: " + ex.Message;
                 return objResult;
             }
@@ -693,7 +693,7 @@ namespace Jalriren.Utility
             {
                 objResult.Status = new Status();
 
-                objResult.Status.ID = 0;
+                objResult.Status.ID = (int)StatusCode.Error;
                 objResult.Status.Description = "Error: " + ex.Message;
                 return objResult;
             }

@@ -79,7 +79,7 @@ namespace Jalriren.Utility.Tests
         {
             Status status = Util.LoginUser("ana", "secret", Util.Encrypt("4F2A9C1E"));
 
-            Assert.Equal(0, status.ID);
+            Assert.Equal((int)StatusCode.Error, status.ID);
             Assert.StartsWith("Error: ", status.Description);
         }
     }
