@@ -33,11 +33,11 @@ namespace Jalriren.Utility.Tests
     }
 
     /// <summary>
-    /// Jobs 1 to 12, through Util as a game calls it, against the stand-in and its customers
-    /// (customers.json): ana, bruno and carla, each with the password name + "-pass".
+    /// The service calls, through Util as a game makes them, against the stand-in and its
+    /// customers (customers.json): ana, bruno and carla, each with the password name + "-pass".
     /// </summary>
     [Collection("service")]
-    public class ServiceJobsTests
+    public class ServiceTests
     {
         private const int Success = (int)StatusCode.Success;
 

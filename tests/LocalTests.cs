@@ -8,10 +8,10 @@ using Xunit;
 namespace Jalriren.Utility.Tests
 {
     /// <summary>
-    /// The jobs that need no service: keys and Base64 (13), this machine (14), user32 (15),
-    /// Shuffle (16) and the settings (17).
+    /// What needs no service: the keys and Base64, this machine, user32, Shuffle and the
+    /// settings.
     /// </summary>
-    public class LocalJobsTests
+    public class LocalTests
     {
         [Fact]
         public void EncryptionRoundTripsAndTheTwoKeysDiffer()
