@@ -349,35 +349,9 @@ namespace Jalriren.Utility
 
         public static Status WebLoginUser(string username, string password)
         {
-            Status objResult = new Status();
+            String uri = ConfigurationReader.ServiceAddress + "web/login";
 
-            try
-            {
-                String uri = ConfigurationReader.ServiceAddress + "web/login";
-
-                HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(uri);
-                objRequest.ContentType = "text/json";
-                objRequest.Method = "POST";
-                using (StreamWriter streamWriter = new StreamWriter(objRequest.GetRequestStream()))
-                {
-                    streamWriter.Write(new JavaScriptSerializer().Serialize(new Login { username = username, password = password }));
-                }
-                using (HttpWebResponse objResponse = (HttpWebResponse)objRequest.GetResponse())
-                {
-                    using (StreamReader objReader = new StreamReader(objResponse.GetResponseStream()))
-                    {
-                        JavaScriptSerializer sr = new JavaScriptSerializer();
-                        objResult = sr.Deserialize<Status>(objReader.ReadToEnd());
-                    }
-                }
-                return objResult;
-            }
-            catch (Exception ex)
-            {
-                objResult.ID = (int)StatusCode.Error;
-                objResult.Description = "Error: " + ex.Message;
-                return objResult;
-            }
+            return GetSomethingUnauthenticated(uri, new Login { username = username, password = password });
         }
 
         public static Status GetSomething(string uri, User objUser, string deviceType)
